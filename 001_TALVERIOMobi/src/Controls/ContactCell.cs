@@ -1,0 +1,57 @@
+using Xamarin.Forms;
+
+namespace TALVERIO.Mobi.Controls
+{
+    public partial class ContactCell : ViewCell
+    {
+        public BindableProperty NameProperty;
+        public BindableProperty TelProperty;
+        public BindableProperty MobiProperty;
+        public string Name
+        {
+            get { return (string)GetValue(NameProperty); }
+            set
+            {
+                if (this.Name == value)
+                { return; }
+                SetValue(NameProperty, value);
+                OnPropertyChanged("Name");
+            }
+        }
+        public string Tel
+        {
+            get { return (string)GetValue(TelProperty); }
+            set
+            {
+                if (this.Tel == value)
+                { return; }
+                SetValue(TelProperty, value);
+                OnPropertyChanged("Tel");
+            }
+        }
+
+        public string Mobi
+        {
+            get { return (string)GetValue(MobiProperty); }
+            set
+            {
+                if (Mobi == value)
+                { return; }
+                SetValue(MobiProperty, value);
+                OnPropertyChanged("Mobi");
+            }
+        }
+        public ContactCell()
+        {
+            // Created before InitializeComponent because the property getters and setters read
+            // these fields. Each defaults to an empty string and binds two-way.
+            NameProperty = BindableProperty.Create((ContactCell t) => t.Name, "", BindingMode.TwoWay);
+            TelProperty = BindableProperty.Create((ContactCell t) => t.Tel, "", BindingMode.TwoWay);
+            MobiProperty = BindableProperty.Create((ContactCell t) => t.Mobi, "", BindingMode.TwoWay);
+            InitializeComponent();
+            // Runs after InitializeComponent, which builds View, so the view's bindings resolve
+            // Name, Tel and Mobi on this cell.
+            this.View.BindingContext = this;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using TALVERIO.Mobi.Services;
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.OS;
+
+namespace TALVERIO.Mobi.Droid.Services
+{
+    public class LifeCycle:ILifeCycle
+    {
+        public void Exit()
+        {
+            // This ends the app's own process at once, so activity shutdown callbacks don't run.
+            Android.OS.Process.KillProcess(Android.OS.Process.MyPid());
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace DRARERIO.WebApi.Core.Objects
+{
+    [ProtoContract(ImplicitFields = ProtoBuf.ImplicitFields.AllFields)]
+    public class ApiResult<T>
+    {
+        public ApiResult(T result)
+        {
+            Result = result;
+        }
+
+        public T Result { get; private set; }
+    }
+}
