@@ -1,0 +1,4 @@
+using Xunit;
+
+// Later tests share Xamarin.Forms' static state.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
