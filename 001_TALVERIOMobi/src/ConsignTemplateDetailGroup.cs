@@ -102,7 +102,7 @@ namespace TALVERIO.Mobi
                 new ConsignDetail("S/O信息","S/O号码",dto.ConsignBookingBL == null ? "" : dto.ConsignBookingBL.SoNo),
 
                 new ConsignDetail("业务信息","发货人",dto.ConsignBussiness.ConsignorName),
-                new ConsignDetail("业务信息","收货人",dto.ConsignBussiness.ConsignorName),
+                new ConsignDetail("业务信息","收货人",dto.ConsignBussiness.ConsigneeName),
                 new ConsignDetail("业务信息","通知人",dto.ConsignBussiness.NotifyName),
                 new ConsignDetail("业务信息","运输条款",dto.ConsignBussiness.TransTypeName),
                 new ConsignDetail("业务信息","贸易条款",dto.ConsignBussiness.TradeTypeName),

@@ -3,9 +3,7 @@ using TALVERIO.Mobi.WebApiClient;
 using Xamarin.Forms;
 using Newtonsoft.Json.Linq;
 using DRARERIO.WebApi.Core.Objects;
-using DRARERIO.WebApi.Core.Objects.Exceptions;
 using DRARERIO.TALVERIO.Consign.WebApi.Dtos.PCL;
-using TALVERIO.Mobi.Utils;
 
 namespace TALVERIO.Mobi.Controls
 {

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using TALVERIO.Mobi.EventUtil;
 using DRARERIO.TALVERIO.Consign.WebApi.Dtos;
 using TALVERIO.Mobi.Models;
 using DRARERIO.WebApi.Core;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using TALVERIO.Mobi.EventUtil;
 
 using TALVERIO.Mobi.WebApiClient;
 using DRARERIO.TALVERIO.Consign.WebApi.Dtos;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using DRARERIO.TALVERIO.Consign.WebApi.Dtos;
-using TALVERIO.Mobi.Common;
 using System.Threading.Tasks;
 using TALVERIO.Mobi.Controls;
 using TALVERIO.Mobi.WebApiClient;

@@ -124,7 +124,7 @@ namespace TALVERIO.Mobi.Pages
                 var item = (ConsignDetail)row.Item;
                 if (item != null)
                 {
-                    if (item.TargetPage != TargetPageEnum.None)
+                    if (item.TargetPage != NavigationPageEnum.None)
                     {
                         NavigationPageHelper.TransferPage(NavigationPageEnum.Track, item.Params, this.Dto);
                     }

@@ -1,0 +1,7 @@
+namespace TALVERIO.Mobi.Services
+{
+    public interface ILifeCycle
+    {
+        void Exit();
+    }
+}
