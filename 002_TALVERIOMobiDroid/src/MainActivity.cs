@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

@@ -4,6 +4,8 @@ using Xamarin.Forms.Platform.Android;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 
+[assembly: ExportRenderer(typeof(Border), typeof(TALVERIO.Mobi.Droid.Renders.BorderRender))]
+
 namespace TALVERIO.Mobi.Droid.Renders
 {
     public class BorderRender : VisualElementRenderer<Border>

@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Android.Graphics.Drawables.Shapes;
 using Android.Graphics.Drawables;
 
+[assembly: ExportRenderer(typeof(CycleBox), typeof(TALVERIO.Mobi.Droid.Renders.CycleBoxRender))]
+
 namespace TALVERIO.Mobi.Droid.Renders
 {
     public class CycleBoxRender : VisualElementRenderer<CycleBox>

@@ -6,6 +6,8 @@ using Android.Content;
 using Android.Graphics;
 using Android.App;
 
+[assembly: ExportRenderer(typeof(EntryCell), typeof(TALVERIO.Mobi.Droid.Renders.EntryCellRender))]
+
 namespace TALVERIO.Mobi.Droid.Renders
 {
     /// <summary>

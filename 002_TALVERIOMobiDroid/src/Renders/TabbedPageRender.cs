@@ -5,6 +5,8 @@ using Android.App;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 
+[assembly: ExportRenderer(typeof(TabbedPage), typeof(TALVERIO.Mobi.Droid.Renders.TabbedPageRender))]
+
 namespace TALVERIO.Mobi.Droid.Renders
 {
     public class TabbedPageRender : TabbedRenderer

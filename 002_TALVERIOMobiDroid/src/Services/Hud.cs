@@ -1,6 +1,8 @@
 using TALVERIO.Mobi.Services;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(TALVERIO.Mobi.Droid.Services.Hud))]
+
 namespace TALVERIO.Mobi.Droid.Services
 {
    public class Hud:IHud

@@ -4,6 +4,8 @@ using Android.Content;
 using Android.Runtime;
 using Android.OS;
 
+[assembly: Xamarin.Forms.Dependency(typeof(TALVERIO.Mobi.Droid.Services.LifeCycle))]
+
 namespace TALVERIO.Mobi.Droid.Services
 {
     public class LifeCycle:ILifeCycle
