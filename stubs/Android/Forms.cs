@@ -291,10 +291,10 @@ namespace Xamarin.Forms.Platform.Android
         public override void OperationCompleted() => Interlocked.Decrement(ref operations);
 
         /// <summary>
-        /// Runs posted work until nothing has come for a while and no async work is under way,
-        /// or the user is being asked something.
+        /// Runs posted work until nothing has come for the quiet time and no async work is under
+        /// way, or the user is being asked something.
         /// </summary>
-        public void Settle(Func<bool> waitingForUser)
+        public void Settle(Func<bool> waitingForUser, int quietMilliseconds)
         {
             var quietSince = DateTime.UtcNow;
             var end = quietSince.AddSeconds(30);
@@ -309,7 +309,7 @@ namespace Xamarin.Forms.Platform.Android
                 {
                     quietSince = DateTime.UtcNow;
                 }
-                else if (DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(700))
+                else if (DateTime.UtcNow - quietSince > TimeSpan.FromMilliseconds(quietMilliseconds))
                 {
                     return;
                 }

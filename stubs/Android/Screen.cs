@@ -137,14 +137,17 @@ namespace Xamarin.Forms.Platform.Android
         /// </summary>
         public void Settle()
         {
+            var quiet = 300;
             while (true)
             {
-                Looper.Settle(() => alerts.Count > 0);
+                Looper.Settle(() => alerts.Count > 0, quiet);
                 var page = Page;
                 if (page == shown) break;
                 shown?.SendDisappearing();
                 shown = page;
                 page.SendAppearing();
+                // pages start loading a while after they appear
+                quiet = 1500;
             }
             Text = Render();
         }

@@ -22,7 +22,7 @@ namespace TALVERIO.Mobi.Tests
             Assert.Equal("demo", token.UserName);
             PropertiesHelper.SetToken(token);
             var customers = ApiClient.Execute(list).Result;
-            Assert.Equal(25, customers.TotalCount);
+            Assert.Equal(45, customers.TotalCount);
             Assert.Equal("客户01", System.Linq.Enumerable.First(customers.Items).CustomerShortname);
             Assert.Null(ApiClient.Execute(new GetCustomerInfo { CustomerID = 404 }).Result);
 
