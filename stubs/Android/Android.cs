@@ -33,10 +33,10 @@ namespace Android.Runtime
         /// </summary>
         public static void UpdateIdValues()
         {
-            if (updated) return;
+            if (updated || Android.App.Activity.Current == null) return;
             updated = true;
-            foreach (var type in AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes().Where(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues") != null && t.Namespace != "Android.Runtime")))
-                type.GetMethod("UpdateIdValues").Invoke(null, null);
+            var resource = Android.App.Activity.Current.GetType().Assembly.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues") != null);
+            resource?.GetMethod("UpdateIdValues").Invoke(null, null);
         }
     }
 }

@@ -21,6 +21,7 @@ namespace TALVERIO.Mobi.Tests
         {
             using var phone = new Phone().Start();
             Assert.StartsWith("== 登录 ==", phone.Text);
+            Assert.Equal(TALVERIO.Mobi.Droid.Resource.Layout.loading, AndroidHUD.Resource.Layout.loading);
             var tabs = (TabbedPage)((NavigationPage)phone.Screen.Application.MainPage).CurrentPage;
             Assert.Equal(new[] { "客户", "模板", "设置" }, tabs.Children.Select(p => p.Title));
             XHUD.HUD.Shown.Clear();
@@ -41,7 +42,7 @@ namespace TALVERIO.Mobi.Tests
         public void BackOnTheLoginScreenEndsTheApp()
         {
             var device = Path.Combine(AppContext.BaseDirectory, "AndroidDevice.dll");
-            using var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{device}\" http://127.0.0.1:9/")
+            using var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{device}\"")
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
