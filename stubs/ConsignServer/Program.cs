@@ -71,12 +71,15 @@ namespace ConsignServer
                 if (!auth.StartsWith("Bearer ") || !tokens.ContainsKey(auth.Substring(7)))
                     return Results.Unauthorized();
                 var body = (await JsonDocument.ParseAsync(request.Body)).RootElement;
-                var order = data.Orders.FirstOrDefault(o => o.ConsignId == Number(body, "ConsignId"));
+                var consignId = Number(body, "ConsignId");
+                var customerId = Number(body, "CustomerId");
+                var order = data.Orders.FirstOrDefault(o => o.ConsignId == consignId);
                 switch (method)
                 {
                     case "GetCustomerList":
                         var keyword = Text(body, "PinYinOrName").Trim();
-                        var found = data.Customers.Where(c => c.IsCustomer == Flag(body, "IsCustomer") && (keyword == ""
+                        var isCustomer = Flag(body, "IsCustomer");
+                        var found = data.Customers.Where(c => c.IsCustomer == isCustomer && (keyword == ""
                             || (c.CustomerShortname ?? "").Contains(keyword, StringComparison.OrdinalIgnoreCase)
                             || (c.CustomerNameCn ?? "").Contains(keyword, StringComparison.OrdinalIgnoreCase)
                             || (c.Pinyin ?? "").StartsWith(keyword, StringComparison.OrdinalIgnoreCase))).ToList();
@@ -85,9 +88,9 @@ namespace ConsignServer
                             .Select(c => new ShortCustomerDto { CustomerId = c.CustomerId, CustomerShortname = c.CustomerShortname, CustomerNameCn = c.CustomerNameCn });
                         return Ok(new ApiPagePackage<ShortCustomerDto>(page.ToList(), found.Count));
                     case "GetCustomerInfo":
-                        return Ok<CustomerDto>(data.Customers.FirstOrDefault(c => c.CustomerId == Number(body, "CustomerId")));
+                        return Ok<CustomerDto>(data.Customers.FirstOrDefault(c => c.CustomerId == customerId));
                     case "GetConsignList":
-                        var orders = data.Orders.Where(o => o.CustomerId == Number(body, "CustomerId")).OrderByDescending(o => o.ConsignDate);
+                        var orders = data.Orders.Where(o => o.CustomerId == customerId).OrderByDescending(o => o.ConsignDate);
                         return Ok(new ApiPagePackage<ConsignDto>(orders.ToList<ConsignDto>()));
                     case "GetConsignInfo":
                         return Ok<ConsignDto>(order);
@@ -103,7 +106,7 @@ namespace ConsignServer
                         });
                         return Ok(new ApiPagePackage<ShortConsignTemplateDto>(templates.ToList()));
                     case "GetConsignTemplateInfo":
-                        return Ok(data.Templates.FirstOrDefault(t => t.ConsignId == Number(body, "ConsignId")));
+                        return Ok(data.Templates.FirstOrDefault(t => t.ConsignId == consignId));
                 }
                 return Results.NotFound();
             });
