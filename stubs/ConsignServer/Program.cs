@@ -45,8 +45,9 @@ namespace ConsignServer
     {
         public static void Main(string[] args)
         {
-            var file = args.Length > 0 && !args[0].StartsWith("--") ? args[0] : Path.Combine(AppContext.BaseDirectory, "data.json");
-            Create(ServerData.Load(file), args).Run();
+            var given = args.Length > 0 && !args[0].StartsWith("--");
+            var file = given ? args[0] : Path.Combine(AppContext.BaseDirectory, "data.json");
+            Create(ServerData.Load(file), given ? args.Skip(1).ToArray() : args).Run();
         }
 
         public static WebApplication Create(ServerData data, string[] args)
