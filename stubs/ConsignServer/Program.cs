@@ -119,9 +119,9 @@ namespace ConsignServer
         static JsonElement? Field(JsonElement body, string name) =>
             body.ValueKind == JsonValueKind.Object ? body.EnumerateObject().Where(p => p.Name.Equals(name, StringComparison.OrdinalIgnoreCase)).Select(p => (JsonElement?)p.Value).FirstOrDefault() : null;
 
-        static decimal Number(JsonElement body, string name) => Field(body, name)?.ValueKind == JsonValueKind.Number ? Field(body, name).Value.GetDecimal() : 0;
+        static decimal Number(JsonElement body, string name) => Field(body, name) is { ValueKind: JsonValueKind.Number } field ? field.GetDecimal() : 0;
 
-        static string Text(JsonElement body, string name) => Field(body, name)?.ValueKind == JsonValueKind.String ? Field(body, name).Value.GetString() : "";
+        static string Text(JsonElement body, string name) => Field(body, name) is { ValueKind: JsonValueKind.String } field ? field.GetString() : "";
 
         static bool Flag(JsonElement body, string name) => Field(body, name)?.ValueKind == JsonValueKind.True;
     }
