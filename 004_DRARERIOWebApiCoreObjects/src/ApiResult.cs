@@ -5,6 +5,10 @@ namespace DRARERIO.WebApi.Core.Objects
     [ProtoContract(ImplicitFields = ProtoBuf.ImplicitFields.AllFields)]
     public class ApiResult<T>
     {
+        private ApiResult()
+        {
+        }
+
         public ApiResult(T result)
         {
             Result = result;

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using System.Security.Claims;
 using System.Security.Principal;
@@ -20,7 +21,7 @@ namespace DRARERIO.WebApi.Core.Objects
             }
             else
             {
-                this.ID = 1;
+                throw new UnauthorizedAccessException("UserId");
             }
 
             var userName = claimsIdentity.FindFirst("UserName");
@@ -50,7 +51,7 @@ namespace DRARERIO.WebApi.Core.Objects
             }
             else
             {
-                this.CompanyID = 1;
+                throw new UnauthorizedAccessException("UserCompanyId");
             }
 
             var companyName = claimsIdentity.FindFirst("UserCompanyName");

@@ -14,7 +14,7 @@ namespace TALVERIO.Mobi.Tests
     public class LibraryTests
     {
         [Fact]
-        public void UserInfoReadsClaimsAndDefaultsTheRest()
+        public void UserInfoReadsClaimsDefaultsTheRestAndRefusesNoIds()
         {
             var identity = new ClaimsIdentity(new[]
             {
@@ -36,11 +36,9 @@ namespace TALVERIO.Mobi.Tests
             Assert.True(user.IsInRole("admin"));
             Assert.False(user.IsInRole("guest"));
 
-            var empty = new UserInfo(new ClaimsPrincipal(new ClaimsIdentity()));
-            Assert.Equal(1m, empty.ID);
-            Assert.Equal("测试帐号", empty.Name);
-            Assert.Equal(1m, empty.CompanyID);
-            Assert.Equal("test@mail.example", empty.Email);
+            var noCompany = new ClaimsIdentity(new[] { new Claim("UserId", "42") });
+            Assert.Throws<UnauthorizedAccessException>(() => new UserInfo(new ClaimsPrincipal(noCompany)));
+            Assert.Throws<UnauthorizedAccessException>(() => new UserInfo(new ClaimsPrincipal(new ClaimsIdentity())));
         }
 
         static List<string> Invalid(object dto)
@@ -108,6 +106,8 @@ namespace TALVERIO.Mobi.Tests
             Assert.Equal(new[] { "玩具", "服装" }, back.Goodses.Select(g => g.GoodsDesc));
             Assert.Equal(1200.5m, back.Goodses.First().GrossWeight);
             Assert.Null(back.Goodses.Last().Qty);
+
+            Assert.Equal(2, RoundTrip(new ApiResult<ConsignGoodsesDto>(goodses)).Result.Count);
 
             var empty = RoundTrip(new ConsignGoodsesDto());
             Assert.NotNull(empty.Goodses);
