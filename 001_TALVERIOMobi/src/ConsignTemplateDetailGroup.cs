@@ -79,9 +79,9 @@ namespace TALVERIO.Mobi
 					
 
                 new ConsignDetail("客户信息","委托人",dto.ConsignConsigner == null ? "" : dto.ConsignConsigner.ConsignerShortName),
-                new ConsignDetail("客户信息","联系人",dto.ConsignConsigner.ConsignContacts.FirstOrDefault()== null ? "" :
+                new ConsignDetail("客户信息","联系人",dto.ConsignConsigner?.ConsignContacts.FirstOrDefault()== null ? "" :
 				dto.ConsignConsigner.ConsignContacts.FirstOrDefault().Fullname),
-                new ConsignDetail("客户信息","联系电话",dto.ConsignConsigner.ConsignContacts.FirstOrDefault() == null ?"" :
+                new ConsignDetail("客户信息","联系电话",dto.ConsignConsigner?.ConsignContacts.FirstOrDefault() == null ?"" :
 				dto.ConsignConsigner.ConsignContacts.FirstOrDefault().Mobile),
 					new ConsignDetail("客户信息","委托时间",date),
 

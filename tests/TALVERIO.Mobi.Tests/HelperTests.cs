@@ -53,6 +53,9 @@ namespace TALVERIO.Mobi.Tests
             Assert.Equal("发货公司", rows["业务信息/发货人"]);
             Assert.Equal("", rows["客户信息/联系人"]);
             Assert.Equal("买单报关", rows["报关信息/报关类型"]);
+            var noConsigner = Template();
+            noConsigner.ConsignConsigner = null;
+            Assert.Equal(new[] { "", "", "" }, noConsigner.Convert().Where(r => r.Group == "客户信息" && r.Key != "委托时间").Select(r => r.Value));
 
             var groups = Template().ToListViewGroupData().Groups;
             Assert.Equal(new[] { "模板信息", "客户信息", "订舱信息", "货物/柜型柜量", "拖车信息", "报关信息", "S/O信息", "业务信息" },

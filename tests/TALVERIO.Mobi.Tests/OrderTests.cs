@@ -1,3 +1,4 @@
+using ConsignServer;
 using Xunit;
 
 namespace TALVERIO.Mobi.Tests
@@ -5,9 +6,9 @@ namespace TALVERIO.Mobi.Tests
     public class OrderTests
     {
         /// <summary>Signs in and opens an order of 宏达 from its recent orders.</summary>
-        static Phone Open(string soNo)
+        static Phone Open(string soNo, ServerData data = null)
         {
-            var phone = new Phone().SignIn();
+            var phone = new Phone(data).SignIn();
             phone.Tap("宏达");
             phone.Tap("最近订单");
             phone.Tap(soNo);
@@ -108,6 +109,12 @@ namespace TALVERIO.Mobi.Tests
                 "工厂：苏州工厂/赵厂长/0512-88880001", "提单种类：电放提单", "应收：2400(USD),500(CNY)", "应付：2000(USD),800(CNY)",
                 "利润：400(USD),-300(CNY)", "收货人  ABC Imports" })
                 Assert.Contains(line, page);
+
+            var data = Phone.Data();
+            data.Orders[1].ConsignCustoms = null;
+            data.Orders[1].ConsignBookingBL = null;
+            using var bare = Open("2026-12-01", data);
+            Assert.Contains("业务类型：海运+报关+拖车", bare.Tap("(订单预览)"));
         }
 
         [Fact]

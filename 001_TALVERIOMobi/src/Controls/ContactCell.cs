@@ -4,9 +4,10 @@ namespace TALVERIO.Mobi.Controls
 {
     public partial class ContactCell : ViewCell
     {
-        public BindableProperty NameProperty;
-        public BindableProperty TelProperty;
-        public BindableProperty MobiProperty;
+        // Each defaults to an empty string and binds two-way.
+        public static readonly BindableProperty NameProperty = BindableProperty.Create((ContactCell t) => t.Name, "", BindingMode.TwoWay);
+        public static readonly BindableProperty TelProperty = BindableProperty.Create((ContactCell t) => t.Tel, "", BindingMode.TwoWay);
+        public static readonly BindableProperty MobiProperty = BindableProperty.Create((ContactCell t) => t.Mobi, "", BindingMode.TwoWay);
         public string Name
         {
             get { return (string)GetValue(NameProperty); }
@@ -43,11 +44,6 @@ namespace TALVERIO.Mobi.Controls
         }
         public ContactCell()
         {
-            // Created before InitializeComponent because the property getters and setters read
-            // these fields. Each defaults to an empty string and binds two-way.
-            NameProperty = BindableProperty.Create((ContactCell t) => t.Name, "", BindingMode.TwoWay);
-            TelProperty = BindableProperty.Create((ContactCell t) => t.Tel, "", BindingMode.TwoWay);
-            MobiProperty = BindableProperty.Create((ContactCell t) => t.Mobi, "", BindingMode.TwoWay);
             InitializeComponent();
             // Runs after InitializeComponent, which builds View, so the view's bindings resolve
             // Name, Tel and Mobi on this cell.

@@ -82,8 +82,9 @@ namespace TALVERIO.Mobi.Pages
             if (!Loaded)
             {
                 // The first load is delayed by 500 ms and then moved back to the main thread,
-                // because it changes UI sections. Loaded is set only after the call returns, so
-                // re-appearing within that window can start a second load and add duplicate rows.
+                // because it changes UI sections. Loaded is set at once, so re-appearing before
+                // the call returns starts no second load.
+                Loaded = true;
                 Task.Delay(500).ContinueWith(t => Device.BeginInvokeOnMainThread(() =>
                 {
                     LoadData();

@@ -97,12 +97,16 @@ namespace TALVERIO.Mobi.Pages
 
 		}
 		public void ShowEdit(object sender, EventArgs e){
-            // Data is null until the load completes, so the edit page can get null.
+            // Data is null until the load completes; until then the tap does nothing.
+            if (this.Data == null)
+                return;
             var page = new CustomerEditPage(this.Data);
             Application.Current.MainPage.Navigation.PushAsync(page);
 		}
 		public void ShowOrders(object sender, EventArgs e){
-			// Data must be loaded first; a tap before then dereferences null.
+			// Data must be loaded first; a tap before then does nothing.
+			if (Data == null)
+				return;
 			var page = new OrderListPage (Data.CustomerId);
 			page.Title = "最近订单";
 			Application.Current.MainPage.Navigation.PushAsync (page);

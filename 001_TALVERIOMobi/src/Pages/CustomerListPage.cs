@@ -97,8 +97,7 @@ namespace TALVERIO.Mobi.Pages
 		}
 		public void RefreshData(object sender, EventArgs e){
 			this.PageIdx = 0;
-			// Refresh replaces the list with page 0; with an empty result the old rows and PageIdx
-			// stay.
+			// Refresh replaces the list with page 0, and with an empty result empties it.
 			this.LoadDatas (true);
 			var lst = sender as ListView;
 			// Cleared straight away, because LoadDatas is async void and is not awaited.
@@ -107,6 +106,9 @@ namespace TALVERIO.Mobi.Pages
 
 		public async void LoadDatas(bool isRefresh = false)
 		{
+			// A load of the next page waits for the one under way, so no page index is sent twice.
+			if (!isRefresh && this.IsBusy)
+				return;
 			var hud = DependencyService.Get<IHud> ();
 			hud.Show ("正在加载...");
 			this.IsBusy = true;
@@ -118,8 +120,9 @@ namespace TALVERIO.Mobi.Pages
             req.PageSize = this.PageSize;
             var res = await ApiClient.Execute(req);
 			this.IsBusy = false;
-			// An empty or failed result changes neither the list nor the page index.
-			if (res != null && res.Items != null && res.Items.Count() > 0) {
+			// A failed result changes neither the list nor the page index; an empty one changes
+			// the list only on a refresh or search.
+			if (res != null && res.Items != null && (isRefresh || res.Items.Count() > 0)) {
 				// The first load or a refresh creates a new collection, and later pages are
 				// appended.
 				if (this.Datas == null || isRefresh) {

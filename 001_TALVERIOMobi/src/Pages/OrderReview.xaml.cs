@@ -264,7 +264,7 @@ namespace TALVERIO.Mobi.Pages
                     CLS = ConsignDtoHelper.GetScheduleInfoForCls(dto.ConsignCarrier);
                 }
                 // Only the first factory is shown, formatted as name/contact/tel.
-                if (dto.ConsignCustoms.Factories != null && dto.ConsignCustoms.Factories.FirstOrDefault() != null)
+                if (dto.ConsignCustoms != null && dto.ConsignCustoms.Factories != null && dto.ConsignCustoms.Factories.FirstOrDefault() != null)
                 {
                     var first = dto.ConsignCustoms.Factories.FirstOrDefault();
                     FactoryDes = first.FactoryNameCn 
@@ -272,7 +272,7 @@ namespace TALVERIO.Mobi.Pages
                         + "/" + first.ContactsTel;
                 }
 
-                if (dto.ConsignBookingBL.BillType != null)
+                if (dto.ConsignBookingBL != null && dto.ConsignBookingBL.BillType != null)
                 {
                     // BillType is converted to its integer value before its description is looked
                     // up.
