@@ -70,7 +70,7 @@ namespace TALVERIO.Mobi.Droid.Renders
         public static void SetClipPath(this BorderRender br, Canvas canvas)
         {
             Path clipPath = new Path();
-            float cornerRadiusMinusStrokeThickness = (float)br.Element.CornerRadius - br.Context.ToPixels((float)br.Element.Padding.ThickestSide());
+            float cornerRadiusMinusStrokeThickness = (float)br.Element.CornerRadius - br.Context.ToPixels((float)br.Element.StrokeThickness.ThickestSide());
             int width = br.Width;
             int height = br.Height;
             // The clip rectangle is the view bounds minus the padding that UpdateBackground set.
