@@ -105,8 +105,8 @@ namespace TALVERIO.Mobi.Pages
                 foreach (var item in dtoList.Items)
                 {
                     // An item that fails to convert or has too few parts is skipped silently and
-                    // left out of Datas. It still counts in the totals, because ShowCountInfo gets
-                    // every item.
+                    // left out of Datas, and so out of the totals, which ShowCountInfo takes from
+                    // Datas.
                     try
                     {
                         // Only the first detail entry is used. Its value must split into at least
@@ -135,7 +135,7 @@ namespace TALVERIO.Mobi.Pages
                     }
                 }
 
-                ShowCountInfo(dtoList.Items);
+                ShowCountInfo(Datas);
 
             }
         }

@@ -88,21 +88,25 @@ namespace TALVERIO.Mobi.Pages
                     {
                         foreach (var item in this.Data.Factories)
                         {
-                            // Only the first detail entry of each factory becomes a row; a factory
-                            // whose detail list is empty throws, and the catch below stops the
-                            // rest of the list.
-                            var itemModel = ConsignFactoryDtoHelper.ToDetailData(item).Details[0];
-                            var row = new RowCellCommon()
+                            try
                             {
-                                Title = itemModel.Key,
-                                Desc = itemModel.Value,
-                            };
-                            row.HasDetail = true;
-                            // The detail is kept on the row so the tap handler can read its target
-                            // page and parameters.
-                            row.Item = itemModel;
-                            row.Tapped += obj_Tapped;
-                            this.FactoryList.Add(row);
+                                // Only the first detail entry of each factory becomes a row; a factory
+                                // whose detail list is empty throws and is skipped, and the rest of
+                                // the list still shows.
+                                var itemModel = ConsignFactoryDtoHelper.ToDetailData(item).Details[0];
+                                var row = new RowCellCommon()
+                                {
+                                    Title = itemModel.Key,
+                                    Desc = itemModel.Value,
+                                };
+                                row.HasDetail = true;
+                                // The detail is kept on the row so the tap handler can read its target
+                                // page and parameters.
+                                row.Item = itemModel;
+                                row.Tapped += obj_Tapped;
+                                this.FactoryList.Add(row);
+                            }
+                            catch (Exception) { }
                         }
                     }
 
