@@ -99,7 +99,6 @@ namespace TALVERIO.Mobi.Pages
             var dtoList = await ApiClient.Execute(method);
 
             IsBusy = false;
-            Loaded = true;
             if (dtoList != null && dtoList.Items != null && dtoList.Items.Count() > 0)
             {
                 foreach (var item in dtoList.Items)
